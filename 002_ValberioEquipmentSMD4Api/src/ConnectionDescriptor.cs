@@ -1,0 +1,49 @@
+using System.Net.NetworkInformation;
+namespace Valberio.Equipment.SMD4Api
+{
+	public class BuildEthernetInterface : BuildInterfaceBase
+	{
+		public BuildEthernetInterface(ConnectionDescriptor d) : base(d) { }
+	}
+	/// <summary>
+	/// Fluent builder step that chooses the protocol and returns the shared descriptor, mutated in
+	/// place.
+	/// </summary>
+	public abstract class BuildInterfaceBase : BuildBase
+	{
+		public ConnectionDescriptor Text()
+		{
+			Descriptor.Protocol = ComsProtocol.Text;
+			return Descriptor;
+		}
+		/// <summary>
+		/// slaveAddress is accepted but not stored, so the descriptor's slave address stays as it
+		/// was.
+		/// </summary>
+		public ConnectionDescriptor Modbus(byte? slaveAddress = null)
+		{
+			Descriptor.Protocol = ComsProtocol.Modbus;
+			return Descriptor;
+		}
+		/// <summary>
+		/// Leaves Protocol untouched, so whatever was already set, including null, is used.
+		/// </summary>
+		public ConnectionDescriptor AutoProtocol()
+		{
+			return Descriptor;
+		}
+		protected BuildInterfaceBase(ConnectionDescriptor d) : base(d) { }
+	}
+	public class BuildSerialInterface : BuildInterfaceBase
+	{
+		public BuildSerialInterface(ConnectionDescriptor d) : base(d) { }
+	}
+	public abstract class BuildBase
+	{
+		protected ConnectionDescriptor Descriptor;
+		public BuildBase(ConnectionDescriptor d)
+		{
+			Descriptor = d;
+		}
+	}
+}

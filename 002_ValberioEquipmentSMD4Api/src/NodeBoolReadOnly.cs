@@ -1,0 +1,26 @@
+namespace Valberio.Equipment.SMD4Api
+{
+    /// <summary>
+    /// Wraps NodeBool; Modbus reads use coils, not discrete inputs.
+    /// </summary>
+    internal abstract class NodeBoolReadOnly : NodeReadOnly<bool>
+    {
+        private NodeBool node;
+
+        protected NodeBoolReadOnly(ISendReceive coms) : base(coms)
+        {
+            node = new NodeBool(this);
+        }
+
+        public override int RegisterCount => node.RegisterCount;
+        public override bool ReadTextProtocol()
+        {
+            return node.ReadTextProtocol();
+        }
+
+        public override bool ReadModbusProtocol()
+        {
+            return node.ReadModbusProtocol();
+        }
+    }
+}

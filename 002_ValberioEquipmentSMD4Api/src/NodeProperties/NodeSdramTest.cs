@@ -1,0 +1,40 @@
+using Valberio.Equipment.SMD4Api.Protocol;
+using System;
+
+namespace Valberio.Equipment.SMD4Api.NodeProperties
+{
+    internal class NodeSdramTest : NodeReadOnly<SdramTestResult>
+    {
+        public override string Mnemonic
+        {
+            get
+            {
+                return "XDBG:SDRAMTEST";
+            }
+        }
+
+        public NodeSdramTest(ISendReceive coms) : base(coms)
+        {
+        }
+
+        public override SdramTestResult ReadTextProtocol()
+        {
+            SdramTestResult result;
+            // The SDRAM test takes longer than a normal reply, so the serial receive timeout is
+            // extended only for this call.
+            Coms.ExtendSerialRxTimeout = true;
+            var reply = Coms.SendReceiveText(Mnemonic);
+            // If the send throws, the timeout stays extended, because no finally block resets it.
+            Coms.ExtendSerialRxTimeout = false;
+
+            // The first reply field is 0 on success; the following fields are parsed as
+            // hexadecimal.
+            result = new SdramTestResult(
+                  Convert.ToInt32(reply.Args[0]) == 0,
+                  Convert.ToUInt32(reply.Args[1], 16),
+                  Convert.ToUInt32(reply.Args[1], 16));
+
+            return result;
+        }
+    }
+}

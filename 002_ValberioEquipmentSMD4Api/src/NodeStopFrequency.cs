@@ -1,0 +1,17 @@
+namespace Valberio.Equipment.SMD4Api
+{
+    internal class NodeStopFrequency : NodeStopFrequencyDetails
+    {
+        public NodeStopFrequency(ISendReceive coms) : base(coms)
+        {
+        }
+
+        /// <summary>
+        /// Hides the base Read and returns only the user-entered value, dropping the real value.
+        /// </summary>
+        public double Read()
+        {
+            return base.Read().User;
+        }
+    }
+}
