@@ -14,7 +14,7 @@ internal class Program
         Console.WriteLine($"DHCP:                  {sMD.DHCP}");
         Console.WriteLine($"IP Address:            {sMD.IP}");
         Console.WriteLine();
-        sMD.Mode = Mode.OpenLoop;
+        sMD.Mode = Mode.Normal;
         sMD.Clear();
         sMD.StepFrequency = 1000.0;
         sMD.Acceleration = 5000.0;
@@ -27,11 +27,11 @@ internal class Program
         sMD.ActualPosition = 0.0;
         int num = 1000;
         Console.WriteLine($"Move {num} steps");
-        sMD.MoveRelative(num, updateTargetPositionFirst: false);
+        sMD.MoveRelative(num, waitUntilMoveFinished: false);
         sMD.WaitUntilAtTargetPosition(5000);
         num = -num;
         Console.WriteLine($"Move {num} steps");
-        sMD.MoveRelative(num, updateTargetPositionFirst: false);
+        sMD.MoveRelative(num, waitUntilMoveFinished: false);
         sMD.WaitUntilAtTargetPosition();
         // Nothing is printed if the position is not exactly zero.
         if (sMD.ActualPosition == 0.0)

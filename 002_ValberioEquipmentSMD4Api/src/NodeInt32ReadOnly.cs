@@ -16,9 +16,8 @@ namespace Valberio.Equipment.SMD4Api
         {
             node = new NodeInt32(this);
         }
-        /// <summary>
-        /// Without a RegisterCount override here, subclasses must supply one.
-        /// </summary>
+        public override int RegisterCount => node.RegisterCount;
+
         public override int ReadTextProtocol()
         {
             return Convert.ToInt32(Coms.SendReceiveText(Mnemonic).Args.First(), CultureInfo.InvariantCulture);

@@ -63,6 +63,41 @@ namespace Valberio.Equipment.SMD4Api
 		/// <summary>
 		/// Mnemonic does not exist
 		/// </summary>
-		InvalidMnemonic = -103
+		InvalidMnemonic = -103,
+
+		/// <summary>
+		/// Value can only be reported, not set
+		/// </summary>
+		ReportLimited = -104,
+
+		/// <summary>
+		/// Mnemonic is a command and has nothing to report
+		/// </summary>
+		CommandOnly = -105,
+
+		/// <summary>
+		/// Parameter could not be parsed
+		/// </summary>
+		ParseError = -106,
+
+		/// <summary>
+		/// No error; same as <see cref="None"/>
+		/// </summary>
+		Ok = None,
+
+		/// <summary>
+		/// Parameter out of range; same as <see cref="ArgumentValidation"/>
+		/// </summary>
+		InvalidArgumentRange = ArgumentValidation,
+
+		/// <summary>
+		/// Same as <see cref="ArgumentType"/>
+		/// </summary>
+		InvalidArgumentType = ArgumentType,
+
+		/// <summary>
+		/// Same as <see cref="ArgumentCount"/>
+		/// </summary>
+		InvalidArgumentCount = ArgumentCount
 	}
 }

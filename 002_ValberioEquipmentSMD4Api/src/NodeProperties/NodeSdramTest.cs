@@ -13,9 +13,15 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
             }
         }
 
+        public override int ModbusAddress => throw new NotImplementedException();
+
+        public override int RegisterCount => throw new NotImplementedException();
+
         public NodeSdramTest(ISendReceive coms) : base(coms)
         {
         }
+
+        public override SdramTestResult ReadModbusProtocol() => throw new NotImplementedException();
 
         public override SdramTestResult ReadTextProtocol()
         {

@@ -23,6 +23,8 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
                 return "SYS:UNITS";
             }
         }
+
+        public override int ModbusAddress => throw new System.NotImplementedException();
         #endregion
     }
 }

@@ -20,6 +20,16 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
             }
         }
 
+        public override int ModbusAddress => throw new System.NotImplementedException();
+
+        public override int RegisterCount => throw new System.NotImplementedException();
+
+        public override UserTier ReadTextProtocol() => new NodeEnum(this).ReadTextProtocol<UserTier>();
+
+        public override UserTier ReadModbusProtocol() => throw new System.NotImplementedException();
+
+        public override void WriteModbusProtocol((UserTier tier, string key) value) => throw new System.NotImplementedException();
+
         public override void WriteTextProtocol((UserTier tier, string key) value)
         {
             // Sends the tier as its integer value, followed by the key, separated by commas.
