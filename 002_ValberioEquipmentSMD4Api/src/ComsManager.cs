@@ -522,8 +522,8 @@ namespace Valberio.Equipment.SMD4Api
 			if (TryPing())
 			{
 				d.SlaveAddress = new NodeSlaveaddress(this).Read();
-				// Attempt to clear the OMM. If any other descriptors are being used they will throw if the interface doesn't support it, e.g. Ethernet
-				try { new NodeOutboundMessagingClear(this).Write(null); } catch (ArgumentException) { }
+				// Attempt to clear the OMM. If any other descriptors are being used they will throw if the interface doesn't support it, e.g. Ethernet, or Modbus, where the node has no address
+				try { new NodeOutboundMessagingClear(this).Write(null); } catch (Exception e) when (e is ArgumentException || e is NotImplementedException) { }
 				return true;
 			}
 			else

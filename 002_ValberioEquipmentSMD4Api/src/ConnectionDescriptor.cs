@@ -17,12 +17,12 @@ namespace Valberio.Equipment.SMD4Api
 			return Descriptor;
 		}
 		/// <summary>
-		/// slaveAddress is accepted but not stored, so the descriptor's slave address stays as it
-		/// was.
+		/// A null slaveAddress leaves the address to be found by scanning when connecting.
 		/// </summary>
 		public ConnectionDescriptor Modbus(byte? slaveAddress = null)
 		{
 			Descriptor.Protocol = ComsProtocol.Modbus;
+			Descriptor.SlaveAddress = slaveAddress;
 			return Descriptor;
 		}
 		/// <summary>

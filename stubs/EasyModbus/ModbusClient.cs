@@ -19,7 +19,7 @@ namespace EasyModbus
         public int Port { get; set; } = 502;
         public string SerialPort { get; set; }
         public int Baudrate { get; set; } = 9600;
-        public Parity Parity { get; set; } = Parity.Even;
+        public Parity Parity { get; set; } = Parity.None;
         public StopBits StopBits { get; set; } = StopBits.One;
         public byte UnitIdentifier { get; set; } = 1;
         public int ConnectionTimeout { get; set; } = 1000;
