@@ -46,6 +46,12 @@ public class ModbusTests
         Assert.Equal(ComsProtocol.Text, smd4.ConDescriptor.Protocol);
         Assert.Equal(ComsProtocol.Text, smd4.GetProtocol(ComsInterface.USB));
         smd4.Disconnect();
+        Assert.True(smd4.Connect(ConnectionDescriptor.Build.Serial(device.Com)));
+        smd4.SetProtocol(ComsProtocol.Modbus);
+        Assert.Equal(ComsProtocol.Modbus, smd4.GetProtocol());
+        smd4.SetProtocol(ComsProtocol.Text);
+        Assert.Equal(ComsProtocol.Text, smd4.GetProtocol(ComsInterface.COM));
+        smd4.Disconnect();
     }
 
     [Fact]

@@ -150,10 +150,10 @@ namespace Valberio.Equipment.SMD4Api
 		{
 			LastMessageSent = m;
 			writeMethod(m.StartingAddress, m.Arg);
-			// Writing the USB protocol node with any value other than 1 switches the device away
-			// from Modbus, so no result register read is attempted. The (int)(object) cast assumes
-			// an int argument whenever this address is written.
-			if (m.StartingAddress == new NodeProtocolForUSB(this).ModbusAddress && (int)(object)m.Arg != 1)
+			// Writing the USB or serial protocol node with any value other than 1 switches that port
+			// away from Modbus, so no result register read is attempted. The (int)(object) cast
+			// assumes an int argument whenever these addresses are written.
+			if ((m.StartingAddress == new NodeProtocolForUSB(this).ModbusAddress || m.StartingAddress == new NodeProtocolForSerial(this).ModbusAddress) && (int)(object)m.Arg != 1)
 			{
 				// Once the protocol has been changed, the response to this is not returned
 				return;

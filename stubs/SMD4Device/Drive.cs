@@ -14,7 +14,7 @@ namespace SMD4Device
 {
     class Drive
     {
-        const int AccessDenied = -100, ArgumentType = -101, ArgumentCount = -102, InvalidMnemonic = -103, ReportLimited = -104, ActionFailed = -5;
+        const int ArgumentRange = -2, AccessDenied = -100, ArgumentType = -101, ArgumentCount = -102, InvalidMnemonic = -103, ReportLimited = -104, ActionFailed = -5;
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         /// <summary>
@@ -228,6 +228,8 @@ namespace SMD4Device
                 return ArgumentCount;
             if (!parameterless && !Valid(e.ValueType, args[0]))
                 return ArgumentType;
+            if (e.ValueType.IsEnum && e.ValueType != typeof(Direction) && !Enum.IsDefined(e.ValueType, Enum.ToObject(e.ValueType, long.Parse(args[0], Inv))))
+                return ArgumentRange;
             return e.Command || m == "MCON:RUNA" || m == "MCON:RUNR" || m == "MOTOR:PACT" || m == "MOTOR:PREL" ? Act(m, args) : Set(m, args[0]);
         }
 

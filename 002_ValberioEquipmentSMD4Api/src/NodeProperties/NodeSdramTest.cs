@@ -38,7 +38,7 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
             result = new SdramTestResult(
                   Convert.ToInt32(reply.Args[0]) == 0,
                   Convert.ToUInt32(reply.Args[1], 16),
-                  Convert.ToUInt32(reply.Args[1], 16));
+                  Convert.ToUInt32(reply.Args[2], 16));
 
             return result;
         }
