@@ -23,6 +23,7 @@ public class ModbusTests
         smd4.MoveRelative(200.0, 5000);
         Assert.True(smd4.MotorIsStationary);
         Assert.Equal(200, smd4.ActualPosition);
+        Assert.Throws<ArgumentException>(() => smd4.Mode = (Mode)2);
         smd4.Disconnect();
         var auto = new ConnectionDescriptor { Interface = ComsInterface.Ethernet, IpAddress = IPAddress.Loopback, Protocol = ComsProtocol.AutoDetect, TcpPortNumber = 502 };
         Assert.True(smd4.Connect(auto));

@@ -94,10 +94,14 @@ namespace EasyModbus
             return Enumerable.Range(0, quantity).Select(i => (reply[2 + i / 8] & (1 << (i % 8))) != 0).ToArray();
         }
 
+        /// <summary>
+        /// Registers come back as signed 16-bit values, so a result register reads as its
+        /// negative code.
+        /// </summary>
         int[] ReadRegisters(byte function, int startingAddress, int quantity)
         {
             byte[] reply = Transact(Pdu(function, startingAddress, quantity));
-            return Enumerable.Range(0, quantity).Select(i => reply[2 + 2 * i] << 8 | reply[3 + 2 * i]).ToArray();
+            return Enumerable.Range(0, quantity).Select(i => (int)(short)(reply[2 + 2 * i] << 8 | reply[3 + 2 * i])).ToArray();
         }
 
         /// <summary>
