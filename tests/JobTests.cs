@@ -80,7 +80,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void MovesReachTheirPositions()
+    public async Task MovesReachTheirPositions()
     {
         smd4.StepFrequency = 5000;
         smd4.ActualPosition = 0;
@@ -94,8 +94,8 @@ public class JobTests : IDisposable
 #pragma warning restore CS0618
         Assert.Equal(200, smd4.ActualPosition);
         smd4.RelativePosition = 10;
-        Task.Run(() => smd4.MoveRelativeAsync(50)).Wait();
-        Task.Run(() => smd4.MoveAbsoluteAsync(0)).Wait();
+        await smd4.MoveRelativeAsync(50);
+        await smd4.MoveAbsoluteAsync(0);
         Assert.Equal(-190, smd4.RelativePosition);
         smd4.StartHome(Direction.Negative);
         smd4.WaitUntilAtTargetPosition(5000);
@@ -116,13 +116,13 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void WaitThatRunsOutRaisesTimeoutException()
+    public async Task WaitThatRunsOutRaisesTimeoutException()
     {
         smd4.StepFrequency = 1000;
         smd4.ActualPosition = 0;
         var e = Assert.Throws<AggregateException>(() => smd4.MoveRelative(1000.0, 200));
         Assert.IsType<TimeoutException>(e.InnerException);
-        Assert.ThrowsAsync<TimeoutException>(() => smd4.WaitUntilAtTargetPositionAsync(100)).Wait();
+        await Assert.ThrowsAsync<TimeoutException>(() => smd4.WaitUntilAtTargetPositionAsync(100));
         smd4.Stop();
     }
 
