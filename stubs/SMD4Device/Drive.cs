@@ -25,7 +25,7 @@ namespace SMD4Device
         {
             public string Mnemonic;
             public Type ValueType;
-            public bool Read, Write, Command, PublicRead, PublicWrite;
+            public bool Read, Write, Command, NoReply, PublicRead, PublicWrite;
         }
 
         readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
@@ -72,6 +72,7 @@ namespace SMD4Device
                 e.Read |= read != null;
                 e.Write |= write != null;
                 e.Command |= Chain(t).Contains("NodeWriteOnly");
+                e.NoReply |= Chain(t).Contains("NodeParameterlessCommandNoReply");
                 e.PublicRead |= isPublic && read != null;
                 e.PublicWrite |= isPublic && write != null;
                 if (isPublic)
@@ -200,7 +201,7 @@ namespace SMD4Device
                 string[] parts = line.Split(',');
                 string payload;
                 int result = Handle(parts[0].Trim(), parts.Skip(1).Select(a => a.Trim()).ToArray(), out payload);
-                if (parts[0] == "SYS:RESET" || parts[0] == "SYS:PROG")
+                if (entries.TryGetValue(parts[0].Trim(), out Entry e) && e.NoReply)
                     return null;
                 string reply = $"{Status:X4},{Error:X4}";
                 return result != 0 ? $"{reply},err {result}" : payload == null ? reply : $"{reply},{payload}";
