@@ -55,6 +55,8 @@ public class JobTests : IDisposable
         smd4.TransitionToMicrostep = 700;
         Assert.Equal(new[] { 4000.0, 3000, 50, 60, 700 }, new[] { smd4.Acceleration, smd4.DecelerationDetails.Real, smd4.StartFrequencyDetails.User, smd4.StopFrequencyDetails.Real, smd4.TransitionToMicrostepDetails.User });
         Assert.Equal(4000, smd4.AccelerationDetails.Real);
+        ProfileItem none = null;
+        Assert.True(none == null && none != smd4.AccelerationDetails);
         smd4.AccelerationCurrent = 1.2;
         smd4.RunCurrent = 1.1;
         smd4.HoldCurrent = 0.3;
@@ -211,6 +213,8 @@ public class JobTests : IDisposable
         Assert.Equal(1.7, smd4.RunCurrent);
         smd4.RunCurrent = 0.4;
         smd4.Reset();
+        // A reset gets no reply; the drive is given time to take it before the next request.
+        Thread.Sleep(100);
         Assert.Equal(1.7, smd4.RunCurrent);
         smd4.ResetToBootloader();
         smd4.FactoryReset();

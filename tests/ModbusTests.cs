@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.NetworkInformation;
 using Valberio.Equipment.SMD4Api;
 using Xunit;
 
@@ -24,6 +25,8 @@ public class ModbusTests
         Assert.True(smd4.MotorIsStationary);
         Assert.Equal(200, smd4.ActualPosition);
         Assert.Throws<ArgumentException>(() => smd4.Mode = (Mode)2);
+        Assert.Equal(PhysicalAddress.Parse("02-00-00-00-00-01"), smd4.MAC);
+        Assert.True(smd4.EthernetLinkUp);
         smd4.Disconnect();
         var auto = new ConnectionDescriptor { Interface = ComsInterface.Ethernet, IpAddress = IPAddress.Loopback, Protocol = ComsProtocol.AutoDetect, TcpPortNumber = 502 };
         Assert.True(smd4.Connect(auto));

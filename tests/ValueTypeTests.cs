@@ -41,6 +41,7 @@ public class ValueTypeTests
         Assert.Equal(s, new BoardSerialNumber(5123, "AB12"));
         Assert.True(new BoardSerialNumber("").IsDefault());
         Assert.Throws<ArgumentException>(() => new BoardSerialNumber("1234ABCD"));
+        Assert.Throws<ArgumentException>(() => new BoardSerialNumber(1234));
         Assert.False(BoardSerialNumber.IsValid("51-3AB12"));
     }
 
@@ -69,7 +70,7 @@ public class ValueTypeTests
         var net = ConnectionDescriptor.Build.Ethernet(IPAddress.Loopback).Modbus(5);
         Assert.Equal((byte)5, net.SlaveAddress);
         Assert.Equal("NET 127.0.0.1: Modbus#5", net.ToString());
-        Assert.Null(ConnectionDescriptor.Build.Ethernet(IPAddress.Loopback).AutoProtocol().Protocol);
+        Assert.Equal(ComsProtocol.AutoDetect, ConnectionDescriptor.Build.Ethernet(IPAddress.Loopback).AutoProtocol().Protocol);
         Assert.Equal("/dev/ttyUSB0 9600 ", ConnectionDescriptor.Build.Serial("/dev/ttyUSB0", 9600).ToString());
         var copy = new ConnectionDescriptor(net) { SlaveAddress = 6 };
         Assert.Equal((byte)5, net.SlaveAddress);

@@ -56,10 +56,8 @@ namespace Valberio.Equipment.SMD4Api
 		}
 		private void ValidateBatchPart(int batch)
 		{
-			// Checks the Batch property, not the argument. In the int constructor Batch is still 0
-			// at this point, so the check passes whatever value is given; the string constructor
-			// assigns Batch first.
-			if (Batch != 0 && (Batch < 5000 || Batch > 9999))
+			// Checks the argument, as the int constructor validates before it assigns Batch.
+			if (batch != 0 && (batch < 5000 || batch > 9999))
 			{
 				throw new ArgumentException($"Batch part of serial number should be >= 5000 and <= 9999");
 			}
@@ -106,8 +104,7 @@ namespace Valberio.Equipment.SMD4Api
 			{
 				Batch = Convert.ToInt32(match.Groups[1].Value);
 				Serial = match.Groups[2].Value;
-				// Runs after assignment because the check reads Batch; a matched string such as
-				// "1234ABCD" still throws for batch below 5000.
+				// A matched string such as "1234ABCD" still throws for batch below 5000.
 				ValidateBatchPart(Batch);
 			}
 			else

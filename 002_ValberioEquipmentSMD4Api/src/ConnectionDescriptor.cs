@@ -26,10 +26,11 @@ namespace Valberio.Equipment.SMD4Api
 			return Descriptor;
 		}
 		/// <summary>
-		/// Leaves Protocol untouched, so whatever was already set, including null, is used.
+		/// Sets Protocol to AutoDetect, so the protocol is found when connecting.
 		/// </summary>
 		public ConnectionDescriptor AutoProtocol()
 		{
+			Descriptor.Protocol = ComsProtocol.AutoDetect;
 			return Descriptor;
 		}
 		protected BuildInterfaceBase(ConnectionDescriptor d) : base(d) { }

@@ -1,7 +1,7 @@
 namespace Valberio.Equipment.SMD4Api
 {
     /// <summary>
-    /// Wraps NodeBool; Modbus reads use coils, not discrete inputs.
+    /// Wraps NodeBool; Modbus reads use discrete inputs, not coils.
     /// </summary>
     internal abstract class NodeBoolReadOnly : NodeReadOnly<bool>
     {
@@ -20,7 +20,7 @@ namespace Valberio.Equipment.SMD4Api
 
         public override bool ReadModbusProtocol()
         {
-            return node.ReadModbusProtocol();
+            return node.ReadOnlyModbusProtocol();
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace Valberio.Equipment.SMD4Api
 {
     /// <summary>
-    /// Read-only enum parameter; Modbus reads use holding registers, not input registers.
+    /// Read-only enum parameter; Modbus reads use input registers, not holding registers.
     /// </summary>
     internal abstract class NodeEnumReadOnly<T> : NodeReadOnly<T> where T: Enum
     {
@@ -22,7 +22,7 @@ namespace Valberio.Equipment.SMD4Api
 
         public override T ReadModbusProtocol()
         {
-            return node.ReadModbusProtocol<T>();
+            return node.ReadOnlyModbusProtocol<T>();
         }
     }
 }

@@ -40,9 +40,9 @@ namespace Valberio.Equipment.SMD4Api
 
         public void WriteModbusProtocol(double value)
         {
-            // Narrowed to float, so precision beyond single precision is lost; no register order
-            // is passed.
-            Coms.ModbusWriteMultipleRegisters(ModbusAddress, ModbusClient.ConvertFloatToRegisters((float)value));
+            // Narrowed to float, so precision beyond single precision is lost; the registers go in
+            // the same RegisterOrder that reads use.
+            Coms.ModbusWriteMultipleRegisters(ModbusAddress, ModbusClient.ConvertFloatToRegisters((float)value, RegisterOrder));
         }
     }
 }

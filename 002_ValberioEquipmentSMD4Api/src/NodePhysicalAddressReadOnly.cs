@@ -25,9 +25,8 @@ namespace Valberio.Equipment.SMD4Api
 
         public override PhysicalAddress ReadModbusProtocol()
         {
-            // A long gives eight bytes, so the address carries two extra bytes beyond a six-byte
-            // MAC.
-            return new PhysicalAddress(BitConverter.GetBytes(ModbusClient.ConvertRegistersToLong(Coms.ModbusReadInputRegisters(ModbusAddress, RegisterCount), ModbusClient.RegisterOrder.LowHigh)));
+            // A long gives eight bytes; the first six are the MAC.
+            return new PhysicalAddress(BitConverter.GetBytes(ModbusClient.ConvertRegistersToLong(Coms.ModbusReadInputRegisters(ModbusAddress, RegisterCount), ModbusClient.RegisterOrder.LowHigh)).Take(6).ToArray());
         }
     }
 }

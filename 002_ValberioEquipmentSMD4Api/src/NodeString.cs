@@ -31,7 +31,7 @@ namespace Valberio.Equipment.SMD4Api
         private string ReadModbus(bool readOnly)
         {
             var f = readOnly ? new Func<int, int, int[]>(Coms.ModbusReadInputRegisters) : Coms.ModbusReadHoldingRegisters;
-            return ModbusClient.ConvertRegistersToString(f(ModbusAddress, RegisterCount), 0, RegisterCount).Replace("\0", "");
+            return ModbusClient.ConvertRegistersToString(f(ModbusAddress, RegisterCount), 0, RegisterCount * 2).Replace("\0", "");
         }
 
 

@@ -16,7 +16,7 @@ namespace Valberio.Equipment.SMD4Api
 
         public override string ReadModbusProtocol()
         {
-            return node.ReadModbusProtocol();
+            return node.ReadOnlyModbusProtocol();
         }
 
         public override string ReadTextProtocol()
@@ -39,8 +39,8 @@ namespace Valberio.Equipment.SMD4Api
 
         public override FirmwareVersion ReadModbusProtocol()
         {
-            // The last argument is the number of registers converted, not a byte count.
-            return Parse(EasyModbus.ModbusClient.ConvertRegistersToString(Coms.ModbusReadInputRegisters(ModbusAddress, RegisterCount), 0, RegisterCount));
+            // The last argument is the number of characters converted, two a register.
+            return Parse(EasyModbus.ModbusClient.ConvertRegistersToString(Coms.ModbusReadInputRegisters(ModbusAddress, RegisterCount), 0, RegisterCount * 2));
         }
 
         public override FirmwareVersion ReadTextProtocol()

@@ -32,8 +32,8 @@ namespace Valberio.Equipment.SMD4Api
             // value.
             int[] ints = Coms.ModbusReadInputRegisters(p.InputRegisterAddress, p.InputRegisterCount);
             return new ProfileItem(new float[] {
-                ModbusClient.ConvertRegistersToFloat(ints.Take(2).ToArray()),
-                ModbusClient.ConvertRegistersToFloat(ints.Skip(2).Take(2).ToArray())
+                ModbusClient.ConvertRegistersToFloat(ints.Take(2).ToArray(), RegisterOrder),
+                ModbusClient.ConvertRegistersToFloat(ints.Skip(2).Take(2).ToArray(), RegisterOrder)
                 });
         }
 

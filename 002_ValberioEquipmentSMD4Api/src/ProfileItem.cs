@@ -63,13 +63,13 @@ namespace Valberio.Equipment.SMD4Api
 
         public static bool operator ==(ProfileItem a, ProfileItem b)
         {
-            // A null left operand throws NullReferenceException.
-            return a.Equals(b);
+            // Two nulls are equal; a null and an item are not.
+            return a is null ? b is null : a.Equals(b);
         }
 
         public static bool operator !=(ProfileItem a, ProfileItem b)
         {
-            return !(a.Equals(b));
+            return !(a == b);
         }
 
         /// <summary>

@@ -210,9 +210,10 @@ namespace EasyModbus
         public static long ConvertRegistersToLong(int[] registers, RegisterOrder registerOrder = RegisterOrder.LowHigh) => InOrder(registers, registerOrder).Select((r, i) => (long)(r & 0xFFFF) << (16 * i)).Aggregate(0L, (a, b) => a | b);
 
         /// <summary>
-        /// Two characters a register, the high byte first, from stringLength registers at offset.
+        /// Two characters a register, the high byte first: stringLength characters from the register
+        /// at offset.
         /// </summary>
         public static string ConvertRegistersToString(int[] registers, int offset, int stringLength) =>
-            Encoding.ASCII.GetString(registers.Skip(offset).Take(stringLength).SelectMany(r => new[] { (byte)(r >> 8), (byte)r }).ToArray());
+            Encoding.ASCII.GetString(registers.Skip(offset).SelectMany(r => new[] { (byte)(r >> 8), (byte)r }).Take(stringLength).ToArray());
     }
 }

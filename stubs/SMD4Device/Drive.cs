@@ -113,8 +113,8 @@ namespace SMD4Device
         }
 
         /// <summary>
-        /// Places a node in the Modbus tables (1 coils, 3 holding, 4 input registers) by the codec
-        /// its class uses.
+        /// Places a node in the Modbus tables (1 coils, 2 discrete inputs, 3 holding, 4 input
+        /// registers) by the codec its class uses.
         /// </summary>
         void MapModbus(Type t, object n, Entry e)
         {
@@ -130,9 +130,9 @@ namespace SMD4Device
                 Add(4, Property(t, n, "InputRegisterAddress").Value, 4, "profile");
             }
             else if (Is("NodeParameterlessCommand", "NodeBoolReadWrite", "NodeBoolReadOnly"))
-                Add(1, address.Value, 1, "bool");
+                Add(Is("NodeBoolReadOnly") ? 2 : 1, address.Value, 1, "bool");
             else if (Is("NodeEnumReadWrite", "NodeEnumReadOnly", "NodeEnumWriteOnly", "NodeUint8ReadWrite", "NodeUint16ReadWrite"))
-                Add(3, address.Value, 1, "int");
+                Add(Is("NodeEnumReadOnly") ? 4 : 3, address.Value, 1, "int");
             else if (Is("NodeFloatReadWrite", "NodeFloatReadOnly"))
                 Add(Is("NodeFloatReadOnly") ? 4 : 3, address.Value, 2, "float");
             else if (Is("NodeInt32ReadWrite", "NodeUint32ReadWrite", "NodeInt32ReadOnly", "NodeUint32ReadOnly", "NodeTimespanReadOnly"))
@@ -389,7 +389,7 @@ namespace SMD4Device
                 lastResult = 0;
                 return new int[] { Status, Error };
             }
-            var (e, kind) = map[(function == 2 ? 1 : function, address, quantity)];
+            var (e, kind) = map[(function, address, quantity)];
             if (e.Command)
                 return new int[quantity];
             lastResult = Handle(e.Mnemonic, new string[0], out string text);
