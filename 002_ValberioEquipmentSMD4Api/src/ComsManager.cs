@@ -347,8 +347,8 @@ namespace Valberio.Equipment.SMD4Api
 					else
 					{
 						// A set protocol overwrites any TCP port given with the mapped one. A null
-						// protocol makes this cast throw.
-						if (ProtocolPortDictionary.TryGetValue((ComsProtocol)Descriptor.Protocol, out ushort p))
+						// protocol takes the text port, the only protocol that autodetection tries.
+						if (ProtocolPortDictionary.TryGetValue(Descriptor.Protocol ?? ComsProtocol.Text, out ushort p))
 						{
 							Descriptor.TcpPortNumber = p;
 						}
@@ -455,7 +455,7 @@ namespace Valberio.Equipment.SMD4Api
 									}
 									Disconnect();
 								}
-								if (!connectok) { return false; }
+								if (!connectok) { d.SlaveAddress = null; return false; }
 							}
 							else
 							{
@@ -563,18 +563,19 @@ namespace Valberio.Equipment.SMD4Api
 			// case-insensitive, e.g. "VID_335D&PID_1CD4".
 			Regex ComPortRegistryRegexPattern = new Regex($@"^VID_{VID.ToString("X4")}.PID_{PID.ToString("X4")}", RegexOptions.IgnoreCase);
 			List<string> comportnames = new List<string>();
-			RegistryKey USBDevicesKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum");
+			using RegistryKey USBDevicesKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Enum");
 			foreach (string rootKeyName in USBDevicesKey.GetSubKeyNames())          //eg USB keys: MS_COMP_MTP_BULK, VXD, etc
 			{
-				var rootKey = USBDevicesKey.OpenSubKey(rootKeyName);
+				using var rootKey = USBDevicesKey.OpenSubKey(rootKeyName);
 				foreach (string actualKeyName in rootKey.GetSubKeyNames())      //this will hold the hardware ID we actually need 
 				{
 					if (ComPortRegistryRegexPattern.Match(actualKeyName).Success)   //segment the VID/PID part of the active hardware ID against our VID/PID search argument string
 					{
-						var actualKey = rootKey.OpenSubKey(actualKeyName);
+						using var actualKey = rootKey.OpenSubKey(actualKeyName);
 						foreach (string keyName in actualKey.GetSubKeyNames())  //bottom folder 
 						{
-							var key = actualKey.OpenSubKey(keyName).OpenSubKey(@"Device Parameters");
+							using var instanceKey = actualKey.OpenSubKey(keyName);
+							using var key = instanceKey.OpenSubKey(@"Device Parameters");
 							if (key != null)        //There may not be any Device Parameters folders where it doesn't have the correct drivers installed
 							{
 								string portname = (string)key.GetValue("PortName");

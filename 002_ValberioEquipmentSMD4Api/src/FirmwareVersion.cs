@@ -35,11 +35,11 @@ namespace Valberio.Equipment.SMD4Api
                 int day = Convert.ToInt32(m.Groups[2].Value);
                 this.BuildNumber = Convert.ToInt32(m.Groups[3].Value);
 
-                // Day 366 is rejected even in leap years, and day 000 lands on 31 December of the
+                // Day 366 is accepted only in leap years, and day 000 lands on 31 December of the
                 // prior year.
-                if (day > 365)
+                if (day > (DateTime.IsLeapYear(year) ? 366 : 365))
                 {
-                    throw new ArgumentException("Day of year value > 365");
+                    throw new ArgumentException("Day of year value past the end of the year");
                 }
                 // "21045.7" gives 14 February 2021, build 7.
                 this.Date = new DateTime(year, 1, 1).AddDays(day-1);
@@ -52,9 +52,8 @@ namespace Valberio.Equipment.SMD4Api
 
         public override string ToString()
         {
-            // Reverses the parse; the year is not zero padded, so 2005 shows as "5" and would not
-            // parse back.
-            return (this.Date.Year-2000).ToString() + this.Date.DayOfYear.ToString("D3") + "." + this.BuildNumber.ToString();
+            // Reverses the parse; the year is zero padded, so 2005 shows as "05".
+            return (this.Date.Year-2000).ToString("D2") + this.Date.DayOfYear.ToString("D3") + "." + this.BuildNumber.ToString();
         }
     }
 }

@@ -25,10 +25,17 @@ namespace Valberio.Equipment.SMD4Api
             // flag lives on the shared Coms, so it affects any other traffic on that Coms until it
             // is cleared.
             this.Coms.ExtendSerialRxTimeout = true;
-            base.WriteTextProtocol(value);
-            // Cleared straight after, so later commands return to the normal receive timeout. Only
-            // the text protocol path is overridden here; the Modbus path is not.
-            this.Coms.ExtendSerialRxTimeout = false;
+            try
+            {
+                base.WriteTextProtocol(value);
+            }
+            finally
+            {
+                // Cleared straight after, even when the send throws, so later commands return to
+                // the normal receive timeout. Only the text protocol path is overridden here; the
+                // Modbus path is not.
+                this.Coms.ExtendSerialRxTimeout = false;
+            }
         }
 
         /// <summary>

@@ -29,9 +29,16 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
             // The SDRAM test takes longer than a normal reply, so the serial receive timeout is
             // extended only for this call.
             Coms.ExtendSerialRxTimeout = true;
-            var reply = Coms.SendReceiveText(Mnemonic);
-            // If the send throws, the timeout stays extended, because no finally block resets it.
-            Coms.ExtendSerialRxTimeout = false;
+            TextProtocolReply reply;
+            try
+            {
+                reply = Coms.SendReceiveText(Mnemonic);
+            }
+            finally
+            {
+                // Reset even when the send throws.
+                Coms.ExtendSerialRxTimeout = false;
+            }
 
             // The first reply field is 0 on success; the following fields are parsed as
             // hexadecimal.
