@@ -5,56 +5,56 @@ internal class Program
 {
     private static void Main(string[] args)
     {
-        SMD4 sMD = new SMD4();
-        sMD.Connect();
-        Console.WriteLine($"Connection:            {sMD.ConDescriptor}");
-        Console.WriteLine("Firmware version:      " + sMD.FirmwareVersion);
-        Console.WriteLine($"Product serial number: {sMD.ProductSerialNumber}");
-        Console.WriteLine($"Board serial number:   {sMD.BoardSerialNumber}");
-        Console.WriteLine($"DHCP:                  {sMD.DHCP}");
-        Console.WriteLine($"IP Address:            {sMD.IP}");
+        SMD4 smd4 = new SMD4();
+        smd4.Connect();
+        Console.WriteLine($"Connection:            {smd4.ConDescriptor}");
+        Console.WriteLine("Firmware version:      " + smd4.FirmwareVersion);
+        Console.WriteLine($"Product serial number: {smd4.ProductSerialNumber}");
+        Console.WriteLine($"Board serial number:   {smd4.BoardSerialNumber}");
+        Console.WriteLine($"DHCP:                  {smd4.DHCP}");
+        Console.WriteLine($"IP Address:            {smd4.IP}");
         Console.WriteLine();
-        sMD.Mode = Mode.Normal;
-        sMD.Clear();
-        sMD.StepFrequency = 1000.0;
-        sMD.Acceleration = 5000.0;
-        sMD.Deceleration = 5000.0;
-        sMD.AccelerationCurrent = 1.0;
-        sMD.RunCurrent = 1.0;
-        sMD.HoldCurrent = 0.0;
+        smd4.Mode = Mode.Normal;
+        smd4.Clear();
+        smd4.StepFrequency = 1000.0;
+        smd4.Acceleration = 5000.0;
+        smd4.Deceleration = 5000.0;
+        smd4.AccelerationCurrent = 1.0;
+        smd4.RunCurrent = 1.0;
+        smd4.HoldCurrent = 0.0;
         // Sets the current spot as position 0, so the later check and the absolute moves are
         // relative to it.
-        sMD.ActualPosition = 0.0;
-        int num = 1000;
-        Console.WriteLine($"Move {num} steps");
-        sMD.MoveRelative(num, waitUntilMoveFinished: false);
-        sMD.WaitUntilAtTargetPosition(5000);
-        num = -num;
-        Console.WriteLine($"Move {num} steps");
-        sMD.MoveRelative(num, waitUntilMoveFinished: false);
-        sMD.WaitUntilAtTargetPosition();
+        smd4.ActualPosition = 0.0;
+        int steps = 1000;
+        Console.WriteLine($"Move {steps} steps");
+        smd4.MoveRelative(steps, waitUntilMoveFinished: false);
+        smd4.WaitUntilAtTargetPosition(5000);
+        steps = -steps;
+        Console.WriteLine($"Move {steps} steps");
+        smd4.MoveRelative(steps, waitUntilMoveFinished: false);
+        smd4.WaitUntilAtTargetPosition();
         // Nothing is printed if the position is not exactly zero.
-        if (sMD.ActualPosition == 0.0)
+        if (smd4.ActualPosition == 0.0)
         {
             Console.WriteLine("Back at position 0");
         }
-        int num2 = 10;
+        int moves = 10;
         Random random = new Random();
         Console.WriteLine();
-        // num2 still holds 10 here for the message, and the loop below then reuses it as its
+        // moves still holds 10 here for the message, and the loop below then reuses it as its
         // counter from 0.
-        Console.WriteLine($"Moving to {num2} random absolute positions...");
-        for (num2 = 0; num2 < 10; num2++)
+        Console.WriteLine($"Moving to {moves} random absolute positions...");
+        for (moves = 0; moves < 10; moves++)
         {
             // Random.Next excludes its upper bound, so speeds fall between 1000 and 4999 steps per
             // second.
-            int num3 = random.Next(1000, 5000);
+            int speed = random.Next(1000, 5000);
             // Positions fall between -500 and 499, measured from the origin zeroed before the
             // first move.
             int position = random.Next(-500, 500);
-            Console.WriteLine($"Move {num2}, to position {position} at speed {num3} steps per second");
-            sMD.StepFrequency = num3;
-            sMD.MoveAbsolute(position);
+            Console.WriteLine($"Move {moves}, to position {position} at speed {speed} steps per second");
+            smd4.StepFrequency = speed;
+            smd4.MoveAbsolute(position);
         }
         Console.WriteLine("Finished");
         Console.WriteLine("Any key to exit");
