@@ -22,8 +22,8 @@ namespace Valberio.Equipment.SMD4Api
                 throw new ArgumentException();
             }
 
-            this.Status = (DeviceStatusFlag)(ushort)Convert.ToInt32(args[0], 16);
-            this.Error = (DeviceErrorFlag)(ushort)Convert.ToInt32(args[1], 16);
+            this.Status = (DeviceStatusFlag)Convert.ToInt32(args[0], 16);
+            this.Error = (DeviceErrorFlag)Convert.ToInt32(args[1], 16);
 
             this.Validate();
         }
@@ -37,8 +37,8 @@ namespace Valberio.Equipment.SMD4Api
                 throw new ArgumentException();
             }
 
-            this.Status = (DeviceStatusFlag)(ushort)args[0];
-            this.Error = (DeviceErrorFlag)(ushort)args[1];
+            this.Status = (DeviceStatusFlag)args[0];
+            this.Error = (DeviceErrorFlag)args[1];
 
             this.Validate();
         }

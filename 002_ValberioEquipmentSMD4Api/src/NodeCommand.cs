@@ -188,7 +188,7 @@ namespace Valberio.Equipment.SMD4Api
         {
             // The cast to int is applied after rounding, so values beyond the int range overflow
             // rather than clamp.
-            return (int)Math.Round((value * 29.69348659)) * 0.03367741935;
+            return (int)Math.Round(value * SMD4.CurrentToRegValue) * SMD4.RegValueToCurrent;
         }
     }
 
