@@ -14,7 +14,7 @@ namespace Valberio.Equipment.SMD4Api
     }
 
     /// <summary>
-    /// Debug read of the joystick pins; read-only, so Modbus reads go through holding registers.
+    /// Debug read of the joystick pins; read-only, so Modbus reads go through input registers.
     /// </summary>
     internal class NodeGetIoJoystick : NodeEnumReadOnly<JoystickPin>
     {
