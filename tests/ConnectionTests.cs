@@ -62,7 +62,7 @@ public class ConnectionTests
     [Fact]
     public void ProgramRunsItsSequenceOverUsb()
     {
-        var start = new ProcessStartInfo("mono", "001_part.exe") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true, WorkingDirectory = Device.Folder };
+        var start = new ProcessStartInfo("mono", "SMD4Demo.exe") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true, WorkingDirectory = Device.Folder };
         using (var program = Process.Start(start))
         {
             program.StandardInput.Write("x");
