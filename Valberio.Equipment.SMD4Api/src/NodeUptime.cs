@@ -23,7 +23,7 @@ namespace Valberio.Equipment.SMD4Api
         /// </summary>
         public override TimeSpan ReadTextProtocol()
         {
-            return new TimeSpan((long)Convert.ToUInt64(Coms.SendReceiveText(Mnemonic).Args.First()) * 10000);
+            return new TimeSpan((long)Convert.ToUInt64(Coms.SendReceiveText(Mnemonic).Args.First()) * TimeSpan.TicksPerMillisecond);
         }
     }
 }

@@ -25,7 +25,6 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
 
         public override SdramTestResult ReadTextProtocol()
         {
-            SdramTestResult result;
             // The SDRAM test takes longer than a normal reply, so the serial receive timeout is
             // extended only for this call.
             Coms.ExtendSerialRxTimeout = true;
@@ -42,12 +41,10 @@ namespace Valberio.Equipment.SMD4Api.NodeProperties
 
             // The first reply field is 0 on success; the following fields are parsed as
             // hexadecimal.
-            result = new SdramTestResult(
+            return new SdramTestResult(
                   Convert.ToInt32(reply.Args[0]) == 0,
                   Convert.ToUInt32(reply.Args[1], 16),
                   Convert.ToUInt32(reply.Args[2], 16));
-
-            return result;
         }
     }
 }
